@@ -1,0 +1,36 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+
+
+namespace NorroTec
+{
+    public class PropertyUtils
+    {
+        /// <summary>
+        /// Flips the private "browsable" field of the descriptor's BrowsableAttribute through
+        /// reflection. That attribute object comes from the type's descriptor, so other instances
+        /// of the type can see the change. An unknown property name throws.
+        /// </summary>
+        public static void SetPropertyBrowsable(object obj, string propertyName, bool browsable)
+        {
+            Type typeFromHandle = typeof(BrowsableAttribute);
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
+            AttributeCollection attributes = properties[propertyName].Attributes;
+            FieldInfo field = typeFromHandle.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            field.SetValue(attributes[typeFromHandle], browsable);
+        }
+        /// <summary>
+        /// Same reflection approach using ReadOnlyAttribute's private "isReadOnly" field. An
+        /// unknown property name throws.
+        /// </summary>
+        public static void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
+        {
+            Type typeFromHandle = typeof(ReadOnlyAttribute);
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
+            AttributeCollection attributes = properties[propertyName].Attributes;
+            FieldInfo field = typeFromHandle.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance);
+            field.SetValue(attributes[typeFromHandle], readOnly);
+        }
+    }
+}
