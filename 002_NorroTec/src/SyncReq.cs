@@ -42,7 +42,7 @@ public class SyncReq : ProtoReq
 		seg.writeByte(byteValue);
 		// A null array is written as a count of 0 and comes back as an empty array, not null.
 		if (byteArrayValue == null) {
-			seg.writeShort(0);
+			seg.writeInt(0);
 		} else {
 			seg.writeBytes2(byteArrayValue);
 		}

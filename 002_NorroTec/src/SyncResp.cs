@@ -40,7 +40,7 @@ public class SyncResp : ProtoResp
 		seg.writeInt(eventId);
 		seg.writeByte(byteValue);
 		if (byteArrayValue == null) {
-			seg.writeShort(0);
+			seg.writeInt(0);
 		} else {
 			seg.writeBytes2(byteArrayValue);
 		}

@@ -200,14 +200,19 @@ namespace NorroTec {
         }
 
         /// <summary>
-        /// Length prefix: the top bit selects the text encoding. Clear means UTF-8 of length bits;
-        /// set means UTF-16BE of the low 15 bits. Errors are logged and yield "".
+        /// Length prefix: -1 means a 4-byte length and zip data of UTF-8, as writeString writes a
+        /// long string. Otherwise the top bit selects the text encoding. Clear means UTF-8 of length
+        /// bits; set means UTF-16BE of the low 15 bits. Errors are logged and yield "".
         /// </summary>
         public string readString() {
             try {
                 var utflen = data.readShort() & 65535;
 
-                if ((int) (utflen & 32768) == 0) {
+                if (utflen == 65535) {
+                    var zipbuf = new byte[data.readInt()];
+                    data.read(zipbuf);
+                    return Encoding.UTF8.GetString(Decompress(zipbuf));
+                } else if ((int) (utflen & 32768) == 0) {
                     var buf = new byte[utflen];
                     data.read(buf);
                     return Encoding.UTF8.GetString(buf);
@@ -252,9 +257,20 @@ namespace NorroTec {
         }
 
         /// <summary>
+        /// 解压Compress的数据
+        /// </summary>
+        public static byte[] Decompress(byte[] zipdata) {
+            using (var zipinputstream = new ZipInputStream(new MemoryStream(zipdata)))
+            using (var outputstream = new MemoryStream()) {
+                zipinputstream.GetNextEntry();
+                zipinputstream.CopyTo(outputstream);
+                return outputstream.ToArray();
+            }
+        }
+
+        /// <summary>
         /// Up to 4096 UTF-8 bytes use a short length. Longer strings write -1, then a 4-byte length
-        /// and zip data. readString does not handle the -1 form, which would read as a UTF-16
-        /// length of 32767.
+        /// and zip data, which readString reads back.
         /// </summary>
         public void writeString(string s) {
             var strArray = System.Text.Encoding.UTF8.GetBytes(s);
@@ -324,12 +340,10 @@ namespace NorroTec {
 
 
         /// <summary>
-        /// reset sets writerIndex to full capacity, so data2 is appended after the whole old
-        /// backing array, not at the start.
+        /// Replaces the data with data2, ready to read from the start.
         /// </summary>
         public void setDataFromBytes(byte[] data2) {
-            data.reset();
-            data.write(data2);
+            data.setBytes(data2);
         }
 
         /// <summary>
