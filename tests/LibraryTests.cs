@@ -78,8 +78,8 @@ public class LibraryTests
     public void PropertySorterOrdersRowsByPropertyOrder()
     {
         var data = new UIEditorRectTransformData();
-        var rows = new PropertySorter().GetProperties(null, data, new Attribute[] { BrowsableAttribute.Yes });
-        Assert.Equal(new[] { "active", "x", "y", "width", "height", "isHor", "offsetX", "offsetY", "rotateZ", "align" },
+        var rows = new PropertySorter().GetProperties(null, data, null);
+        Assert.Equal(new[] { "horRotate", "active", "x", "y", "width", "height", "isHor", "offsetX", "offsetY", "rotateZ", "align" },
             rows.Cast<PropertyDescriptor>().Select(p => p.Name));
         var pairs = new List<PropertyOrderPair> { new PropertyOrderPair("b", 1), new PropertyOrderPair("a", 1), new PropertyOrderPair("z", 0) };
         pairs.Sort();

@@ -9,27 +9,30 @@ namespace NorroTec
     {
         /// <summary>
         /// Flips the private "browsable" field of the descriptor's BrowsableAttribute through
-        /// reflection. That attribute object comes from the type's descriptor, so other instances
-        /// of the type can see the change. An unknown property name throws.
+        /// reflection, or the field Mono names "&lt;Browsable&gt;k__BackingField". That attribute object
+        /// comes from the type's descriptor, so other instances of the type can see the change. An
+        /// unknown property name throws.
         /// </summary>
         public static void SetPropertyBrowsable(object obj, string propertyName, bool browsable)
         {
             Type typeFromHandle = typeof(BrowsableAttribute);
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
             AttributeCollection attributes = properties[propertyName].Attributes;
-            FieldInfo field = typeFromHandle.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo field = typeFromHandle.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic)
+                ?? typeFromHandle.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(attributes[typeFromHandle], browsable);
         }
         /// <summary>
-        /// Same reflection approach using ReadOnlyAttribute's private "isReadOnly" field. An
-        /// unknown property name throws.
+        /// Same reflection approach using ReadOnlyAttribute's private "isReadOnly" field, or Mono's
+        /// "&lt;IsReadOnly&gt;k__BackingField". An unknown property name throws.
         /// </summary>
         public static void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
         {
             Type typeFromHandle = typeof(ReadOnlyAttribute);
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
             AttributeCollection attributes = properties[propertyName].Attributes;
-            FieldInfo field = typeFromHandle.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance);
+            FieldInfo field = typeFromHandle.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance)
+                ?? typeFromHandle.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(attributes[typeFromHandle], readOnly);
         }
     }

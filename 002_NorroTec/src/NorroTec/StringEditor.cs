@@ -24,7 +24,8 @@ namespace NorroTec
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider,object value)
         {
-            GridItem gridItem = (GridItem)provider.GetService(typeof(GridItem));
+            // Mono's PropertyGrid offers no GridItem service but passes the row itself as context.
+            GridItem gridItem = (GridItem)provider.GetService(typeof(GridItem)) ?? context as GridItem;
             if (gridItem!=null)
             {
                 DataTag tag = null;
