@@ -41,7 +41,7 @@ public class GridTests
             grid.ExpandAllGridItems();
             grid.Refresh();
             var rows = Rows(Root(grid)).ToList();
-            Assert.Single(rows.Where(r => r.Label == "方向"));
+            Assert.Single(rows, r => r.Label == "方向");
             Assert.Equal("origin90", rows.Single(r => r.Label == "方向").PropertyDescriptor.Name);
             Assert.True(rows.Single(r => r.Label == "坐标x").PropertyDescriptor.IsReadOnly);
             Assert.False(rows.Single(r => r.Label == "坐标y").PropertyDescriptor.IsReadOnly);
