@@ -136,6 +136,15 @@ namespace DorriTo
             propertyGrid1.ExpandAllGridItems();
         }
 
+        /// <summary>
+        /// 刷新后展开，组件的属性行保持可见
+        /// </summary>
+        private void RefreshGrid()
+        {
+            propertyGrid1.Refresh();
+            propertyGrid1.ExpandAllGridItems();
+        }
+
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             GridItem item = e.ChangedItem;
@@ -151,7 +160,7 @@ namespace DorriTo
             {
                 comp.SetPropertyState();
             }
-            propertyGrid1.Refresh();
+            RefreshGrid();
         }
 
         /// <summary>
@@ -167,7 +176,8 @@ namespace DorriTo
             {
                 tag.classType.GetType().GetField(tag.setValue).SetValue(tag.classType, value);
                 MessageToServer.Dispatch(tag, value, className);
-                propertyGrid1.Refresh();
+                ((UIEditorComponentData)tag.classType).SetPropertyState();
+                RefreshGrid();
             };
             if (tag.type == ControlType.ImagePath)
             {
@@ -268,8 +278,8 @@ namespace DorriTo
             // 
             文件.DropDownItems.Add("打开", null, this.打开_Click);
             文件.DropDownItems.Add("保存", null, this.保存_Click);
-            编辑.DropDownItems.Add(new ToolStripMenuItem("撤销", null, this.撤销_Click, Keys.Control | Keys.Z));
-            编辑.DropDownItems.Add(new ToolStripMenuItem("重做", null, this.重做_Click, Keys.Control | Keys.Y));
+            编辑.DropDownItems.Add(new ToolStripMenuItem("撤销", null, this.撤销_Click) { ShortcutKeys = Keys.Control | Keys.Z });
+            编辑.DropDownItems.Add(new ToolStripMenuItem("重做", null, this.重做_Click) { ShortcutKeys = Keys.Control | Keys.Y });
             节点.DropDownItems.Add("复制", null, OnNode(MessageToServer.copyNode));
             节点.DropDownItems.Add("粘贴", null, this.粘贴_Click);
             节点.DropDownItems.Add("删除", null, OnNode(MessageToServer.deleteNodeDelegate));
