@@ -41,6 +41,7 @@ public class EditorFixture : IDisposable
         var engine = new Thread(() =>
         {
             client = listener.AcceptTcpClient();
+            client.ReceiveTimeout = 10000;
             Engine = new PacketHandler(client);
             UASegment ask = Engine.Read();
             Assert.Equal(CCode.GetUIResPathReq, ask.getOpCode());
