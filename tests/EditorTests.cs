@@ -129,6 +129,7 @@ public class EditorTests : IClassFixture<EditorFixture>
         list.SelectedIndex = 1;
         SyncReq picked = Next();
         Assert.Equal(new[] { 2000, node.instanceId }, new[] { picked.eventId, picked.intValue });
+        list.SelectedIndex = -1;
         SelectTansformList.instance.Close();
         return (UIEditorTGameObjectNode)Grid.SelectedObject;
     }

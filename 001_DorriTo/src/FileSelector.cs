@@ -68,6 +68,7 @@ namespace DorriTo
                 // These fields must be set before Show, because Load runs inside the first Show
                 // and reads filter and defaultSelectPath.
                 instance.selectFilePath = "";
+                if (instance.pictureBox1.Image != null) instance.pictureBox1.Image.Dispose();
                 instance.pictureBox1.Image = null;
                 instance.callback = action;
                 instance.tb = tb;
@@ -467,6 +468,7 @@ namespace DorriTo
                     if (fLower.EndsWith(".jpg") || fLower.EndsWith(".png"))
                     {
                         Image oimg = Image.FromFile(tsp);
+                        if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                         pictureBox1.Image = oimg;
                     }
 
@@ -685,6 +687,7 @@ namespace DorriTo
             if (selectFilePath.ToLower().EndsWith(".jpg") || selectFilePath.ToLower().EndsWith(".png"))
             {
                 Image oimg = Image.FromFile(selectFilePath);
+                if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                 pictureBox1.Image = oimg;
             }
         }

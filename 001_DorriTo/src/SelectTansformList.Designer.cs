@@ -40,7 +40,7 @@ namespace DorriTo
             }
             catch (Exception e)
             {
-                TInspector.ShowSthInUnityConsole(e.StackTrace);
+                TInspector.ShowSthInUnityConsole(e.ToString());
             }
 
         }
@@ -52,7 +52,7 @@ namespace DorriTo
         private void 选中列表_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListBox listBox = (ListBox)sender;
-            if (this.callBack != null) {
+            if (this.callBack != null && listBox.SelectedItem != null) {
                 this.callBack.Invoke(((ItemData)listBox.SelectedItem).Transform);
             }
         }
