@@ -45,6 +45,8 @@ public class GridTests
             Assert.Equal("origin90", rows.Single(r => r.Label == "方向").PropertyDescriptor.Name);
             Assert.True(rows.Single(r => r.Label == "坐标x").PropertyDescriptor.IsReadOnly);
             Assert.False(rows.Single(r => r.Label == "坐标y").PropertyDescriptor.IsReadOnly);
+            Assert.Throws<ArgumentException>(() => PropertyUtils.SetPropertyReadOnly(new UIEditorTextData(), "hasOutline", true));
+            Assert.False(ReadOnlyAttribute.Default.IsReadOnly);
 
             object[] sent = null;
             Callback listener = args => sent = args;

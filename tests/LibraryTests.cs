@@ -96,6 +96,8 @@ public class LibraryTests
         Assert.Equal(new[] { "基本属性", "图片属性", "主界面底部聊天Item属性", "[3]" }, rows.Cast<PropertyDescriptor>().Select(p => p.DisplayName));
         Assert.Same(node.componentsDataList[1], rows[1].GetValue(node.componentsDataList));
         Assert.Equal("", converter.ConvertTo(null, null, node.componentsDataList, typeof(string)));
+        Assert.Equal("[0]", converter.GetProperties(null, new UIEditorComponentData[] { null }, null)[0].DisplayName);
+        Assert.Null(new UIEditorTextData().text);
 
         Assert.Same(node.componentsDataList[1], node.GetComponent<UIEditorImageData>());
         Assert.Same(chat, node.GetComponent<UIEditorUI_ChatItem_DarkData>());
@@ -135,7 +137,7 @@ public class LibraryTests
         var pictures = new EditorHost();
         Assert.Same(bitmap, new PictureBoxEditor().EditValue(host, pictures, bitmap));
         Assert.Same(bitmap, pictures.ShownImage);
-        Assert.Equal(UITypeEditorEditStyle.Modal, new PictureBoxEditor().GetEditStyle(host));
+        Assert.Equal(UITypeEditorEditStyle.DropDown, new PictureBoxEditor().GetEditStyle(host));
     }
 
     [Fact]

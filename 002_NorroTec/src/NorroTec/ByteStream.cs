@@ -527,7 +527,8 @@ namespace NorroTec {
             var bytearr = new byte[strlen];
             if(strlen > 0)
 				read(bytearr);
-            return System.Text.Encoding.ASCII.GetString(bytearr);
+            // writeKey keeps each char's low byte, which Latin-1 maps back to the same char.
+            return System.Text.Encoding.GetEncoding(28591).GetString(bytearr);
         }
 
         /// <summary>

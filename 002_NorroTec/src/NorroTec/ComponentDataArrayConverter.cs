@@ -31,8 +31,8 @@ namespace NorroTec {
                 for (var n = 0; n < len; n++) {
                     var singleVal = arrayValue.GetValue(n);
                     // The row label comes from the element's own type DisplayNameAttribute when
-                    // present, otherwise from "[index]".
-                    var customAttributes = singleVal.GetType().GetCustomAttributes(
+                    // present, otherwise (or for a null element) from "[index]".
+                    var customAttributes = singleVal == null ? null : singleVal.GetType().GetCustomAttributes(
                         typeof (DisplayNameAttribute), false);
                     string displayName = null;
                     if (customAttributes != null && customAttributes.Length > 0 &&

@@ -6,12 +6,12 @@ using System.Windows.Forms.Design;
 
 namespace NorroTec {
     /// <summary>
-    /// Modal-style editor that shows a Zoom-scaled 148x92 preview of an image and returns it
+    /// Drop-down editor that shows a Zoom-scaled 148x92 preview of an image and returns it
     /// unchanged.
     /// </summary>
     public class PictureBoxEditor : UITypeEditor {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context) {
-            return UITypeEditorEditStyle.Modal;
+            return UITypeEditorEditStyle.DropDown;
         }
 
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value) {

@@ -11,7 +11,8 @@ namespace NorroTec
         /// Flips the private "browsable" field of the descriptor's BrowsableAttribute through
         /// reflection, or the field Mono names "&lt;Browsable&gt;k__BackingField". That attribute object
         /// comes from the type's descriptor, so other instances of the type can see the change. An
-        /// unknown property name throws.
+        /// unknown property name, or a property with no Browsable attribute of its own (whose
+        /// lookup gives the shared default instance), throws.
         /// </summary>
         public static void SetPropertyBrowsable(object obj, string propertyName, bool browsable)
         {
@@ -20,11 +21,14 @@ namespace NorroTec
             AttributeCollection attributes = properties[propertyName].Attributes;
             FieldInfo field = typeFromHandle.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic)
                 ?? typeFromHandle.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (attributes[typeFromHandle] == BrowsableAttribute.Default)
+                throw new ArgumentException(propertyName + " has no Browsable attribute of its own");
             field.SetValue(attributes[typeFromHandle], browsable);
         }
         /// <summary>
         /// Same reflection approach using ReadOnlyAttribute's private "isReadOnly" field, or Mono's
-        /// "&lt;IsReadOnly&gt;k__BackingField". An unknown property name throws.
+        /// "&lt;IsReadOnly&gt;k__BackingField". An unknown property name, or a property with no ReadOnly
+        /// attribute of its own, throws.
         /// </summary>
         public static void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
         {
@@ -33,6 +37,8 @@ namespace NorroTec
             AttributeCollection attributes = properties[propertyName].Attributes;
             FieldInfo field = typeFromHandle.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance)
                 ?? typeFromHandle.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (attributes[typeFromHandle] == ReadOnlyAttribute.Default)
+                throw new ArgumentException(propertyName + " has no ReadOnly attribute of its own");
             field.SetValue(attributes[typeFromHandle], readOnly);
         }
     }

@@ -70,9 +70,11 @@ namespace NorroTec
                 {
                     if (File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
                     {
-                        // Image.FromFile runs on each read and keeps the file locked while the
-                        // image lives; earlier images are not disposed.
-                        _image = Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath);
+                        // Each read copies the file into a new bitmap and closes the file at once,
+                        // so no file stays locked. An earlier image may still be shown by the
+                        // preview, so it is left to the collector rather than disposed.
+                        using (Image file = Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                            _image = new Bitmap(file);
                     }
                 }
                 else

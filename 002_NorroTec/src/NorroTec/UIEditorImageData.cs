@@ -149,9 +149,10 @@ namespace NorroTec
                 {
                     if (System.IO.File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
                     {
-                        // Every read reloads from disk while the path exists, and Image.FromFile
-                        // keeps the file locked while the image lives.
-                        this._image = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath);
+                        // Every read copies the file into a new bitmap and closes the file at once;
+                        // the earlier one may still be shown by the preview, so it is not disposed.
+                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                            this._image = new Bitmap(file);
                     }
                 }else if (imageData != null)
                 {

@@ -50,8 +50,8 @@ namespace NorroTec
         public String text
         {
             // The literal string "null" is a placeholder meaning use showText. A true null _text
-            // throws here.
-            get { if (_text.Equals("null"))
+            // reads as null.
+            get { if ("null".Equals(_text))
             {
                 return showText;
             }else

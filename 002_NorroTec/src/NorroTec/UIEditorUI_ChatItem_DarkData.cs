@@ -67,9 +67,10 @@ namespace NorroTec
                 {
                     if (System.IO.File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
                     {
-                        // Reloads from disk on each read while the file exists, otherwise the last
-                        // cached image is kept.
-                        this._image = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath);
+                        // Copies the file into a new bitmap on each read while the file exists and
+                        // closes the file at once, otherwise the last cached image is kept.
+                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                            this._image = new Bitmap(file);
                     }
                 }
                 else
