@@ -22,7 +22,7 @@ namespace DorriTo
 
         private string filter = "";
 
-        private string tbs;
+        private string oldImgPath;
 
         /// <summary>
         /// Set back to null in FileSelector_Closed, so a later Open makes a fresh form whose Load
@@ -72,7 +72,7 @@ namespace DorriTo
                 instance.pictureBox1.Image = null;
                 instance.callback = action;
                 instance.tb = tb;
-                instance.tbs = oldImgPath;
+                instance.oldImgPath = oldImgPath;
                 instance.filter = filter;
                 string resPath = ConfigUtils.GetResPath();
                 if (tb != null)
@@ -497,15 +497,15 @@ namespace DorriTo
                         imageList.ColorDepth = ColorDepth.Depth32Bit;
                         FileInfo[] files = dir.GetFiles();
                         int j = 0;
-                        foreach (FileInfo fix in files)
+                        foreach (FileInfo file in files)
                         {
-                            if (fix.Name.ToLower().EndsWith(".jpg") || fix.Name.ToLower().EndsWith(".png"))
+                            if (file.Name.ToLower().EndsWith(".jpg") || file.Name.ToLower().EndsWith(".png"))
                             {
-                                Image img = Image.FromFile(fix.FullName);
+                                Image img = Image.FromFile(file.FullName);
                                 rectList.Add(new Rectangle(0, 0, img.Width, img.Height));
-                                this.listViewFiles.Add(fix.FullName);
+                                this.listViewFiles.Add(file.FullName);
                                 imageList.Images.Add(img);
-                                listView1.Items.Add(Path.GetFileName(fix.Name));
+                                listView1.Items.Add(Path.GetFileName(file.Name));
                                 // j counts only added images, so item index, image index and list
                                 // index stay equal.
                                 listView1.Items[j].ImageIndex = j;
@@ -534,7 +534,7 @@ namespace DorriTo
                         if (selectFilePath.ToLower().EndsWith(".jpg") || selectFilePath.ToLower().EndsWith(".png"))
                         {
                             //获取相对的路径
-                            string dstPath = ConfigUtils.GetImageRelativePath(ConfigUtils.GedorriToUitexPath(), selectFilePath);
+                            string dstPath = ConfigUtils.GetImageRelativePath(ConfigUtils.GetDorriToUitexPath(), selectFilePath);
                             if (dstPath != tb.Text)
                             {
                                 selectFilePath = Path.GetFullPath(selectFilePath);
@@ -542,13 +542,13 @@ namespace DorriTo
                             }
                         }
                     }
-                    else if (!JsonParseUtil.IsNullOrEmpty(this.tbs))
+                    else if (!JsonParseUtil.IsNullOrEmpty(this.oldImgPath))
                     {
                         if (selectFilePath.ToLower().EndsWith(".jpg") || selectFilePath.ToLower().EndsWith(".png"))
                         {
                             //获取相对的路径
-                            string dstPath = ConfigUtils.GetImageRelativePath(ConfigUtils.GedorriToUitexPath(), selectFilePath);
-                            if (dstPath != this.tbs)
+                            string dstPath = ConfigUtils.GetImageRelativePath(ConfigUtils.GetDorriToUitexPath(), selectFilePath);
+                            if (dstPath != this.oldImgPath)
                             {
                                 selectFilePath = Path.GetFullPath(selectFilePath);
                                 this.callback.Invoke(dstPath);

@@ -81,7 +81,7 @@ namespace NorroTec
         static AnchorItem Anchor_StretchRight = new AnchorItem(
             Anchor_BottomRight.min, Anchor_TopRight.max, Anchor_MiddleRight.pivot
        );
-        static AnchorItem Anchor_RightStretch = new AnchorItem(
+        static AnchorItem Anchor_TopStretch = new AnchorItem(
            Anchor_TopLeft.min, Anchor_TopRight.max, Anchor_TopCenter.pivot
       );
         static AnchorItem Anchor_MiddleStretch = new AnchorItem(

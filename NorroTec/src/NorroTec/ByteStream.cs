@@ -273,7 +273,7 @@ namespace NorroTec {
             // BitConverter yields machine byte order. Reversing it gives big-endian on
             // little-endian hosts, which is what readFloat expects.
             var by = BitConverter.GetBytes(v);
-            var bytes2 = sortArray(by);
+            var bytes2 = reverseArray(by);
             write(bytes2);
         }
 
@@ -666,7 +666,7 @@ namespace NorroTec {
         /// <summary>
         /// Returns a reversed copy; the input is left unchanged.
         /// </summary>
-        public byte[] sortArray(byte[] temp) {
+        public byte[] reverseArray(byte[] temp) {
             var a = temp.Length;
             var b = new byte[a];
             for (var i = 0; i < a; i++) {

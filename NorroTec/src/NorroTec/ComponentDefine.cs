@@ -48,14 +48,14 @@ namespace NorroTec
         /// parent name. For example, {"12", "Btn|1", ...} gives name Btn and pathType 1. A shorter
         /// array or a non-numeric id throws.
         /// </summary>
-        public ComponentDefine(string[] paranm)
+        public ComponentDefine(string[] fields)
         {
-            compId = int.Parse(paranm[0]);
+            compId = int.Parse(fields[0]);
             // With an empty second field, compName stays null, so ToString returns null, and
             // pathType stays 0.
-            if (!string.IsNullOrEmpty(paranm[1]))
+            if (!string.IsNullOrEmpty(fields[1]))
             {
-                string[] tempArr = paranm[1].Split('|');
+                string[] tempArr = fields[1].Split('|');
                 compName = tempArr[0];
                 //1 图片2文本
                 if (tempArr.Length > 1)
@@ -68,9 +68,9 @@ namespace NorroTec
                 }
 
             }
-            m_compPrefab = paranm[2];
-            classify = paranm[3];
-            m_parentName = paranm[4];
+            m_compPrefab = fields[2];
+            classify = fields[3];
+            m_parentName = fields[4];
         }
 
         public override string ToString()

@@ -37,8 +37,8 @@ namespace NorroTec
             {
                 if (!string.IsNullOrEmpty(uIResPathResp.componentDataList[i]))
                 {
-                    string[] paranm = uIResPathResp.componentDataList[i].Split('!');
-                    compDefinesList.Add(new ComponentDefine(paranm));
+                    string[] fields = uIResPathResp.componentDataList[i].Split('!');
+                    compDefinesList.Add(new ComponentDefine(fields));
                 }
             }
         }
@@ -108,7 +108,7 @@ namespace NorroTec
             return null;
         }
 
-        public static string GedorriToUitexPath()
+        public static string GetDorriToUitexPath()
         {
             if (!string.IsNullOrEmpty(uIEditorUitexPath))
             {

@@ -16,14 +16,14 @@ namespace NorroTec
         /// </summary>
         public static void SetPropertyBrowsable(object obj, string propertyName, bool browsable)
         {
-            Type typeFromHandle = typeof(BrowsableAttribute);
+            Type attributeType = typeof(BrowsableAttribute);
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
             AttributeCollection attributes = properties[propertyName].Attributes;
-            FieldInfo field = typeFromHandle.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic)
-                ?? typeFromHandle.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (attributes[typeFromHandle] == BrowsableAttribute.Default)
+            FieldInfo field = attributeType.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic)
+                ?? attributeType.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (attributes[attributeType] == BrowsableAttribute.Default)
                 throw new ArgumentException(propertyName + " has no Browsable attribute of its own");
-            field.SetValue(attributes[typeFromHandle], browsable);
+            field.SetValue(attributes[attributeType], browsable);
         }
         /// <summary>
         /// Same reflection approach using ReadOnlyAttribute's private "isReadOnly" field, or Mono's
@@ -32,14 +32,14 @@ namespace NorroTec
         /// </summary>
         public static void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
         {
-            Type typeFromHandle = typeof(ReadOnlyAttribute);
+            Type attributeType = typeof(ReadOnlyAttribute);
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
             AttributeCollection attributes = properties[propertyName].Attributes;
-            FieldInfo field = typeFromHandle.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance)
-                ?? typeFromHandle.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (attributes[typeFromHandle] == ReadOnlyAttribute.Default)
+            FieldInfo field = attributeType.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance)
+                ?? attributeType.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (attributes[attributeType] == ReadOnlyAttribute.Default)
                 throw new ArgumentException(propertyName + " has no ReadOnly attribute of its own");
-            field.SetValue(attributes[typeFromHandle], readOnly);
+            field.SetValue(attributes[attributeType], readOnly);
         }
     }
 }

@@ -68,12 +68,12 @@ namespace NorroTec
                 // separator added, so _imgPath must carry its own leading part.
                 if (!string.IsNullOrEmpty(_imgPath))
                 {
-                    if (File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                    if (File.Exists(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                     {
                         // Each read copies the file into a new bitmap and closes the file at once,
                         // so no file stays locked. An earlier image may still be shown by the
                         // preview, so it is left to the collector rather than disposed.
-                        using (Image file = Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                        using (Image file = Image.FromFile(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                             _image = new Bitmap(file);
                     }
                 }

@@ -147,11 +147,11 @@ namespace NorroTec
                 // missing, the last cached _image is returned unchanged.
                 if (!string.IsNullOrEmpty(_imgPath))
                 {
-                    if (System.IO.File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                    if (System.IO.File.Exists(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                     {
                         // Every read copies the file into a new bitmap and closes the file at once;
                         // the earlier one may still be shown by the preview, so it is not disposed.
-                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                             this._image = new Bitmap(file);
                     }
                 }else if (imageData != null)

@@ -65,11 +65,11 @@ namespace NorroTec
             {
                 if (!string.IsNullOrEmpty(_imgPath))
                 {
-                    if (System.IO.File.Exists(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                    if (System.IO.File.Exists(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                     {
                         // Copies the file into a new bitmap on each read while the file exists and
                         // closes the file at once, otherwise the last cached image is kept.
-                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GedorriToUitexPath() + _imgPath))
+                        using (Image file = System.Drawing.Image.FromFile(ConfigUtils.GetDorriToUitexPath() + _imgPath))
                             this._image = new Bitmap(file);
                     }
                 }
