@@ -18,17 +18,17 @@ namespace DorriTo
             // messages apart.
             switch (dataTag.id)
             {
-                case 2007:
+                case UIEditorEventCode.xPosChanged:
                     xPosChanged(dataTag.id, arg.ToString());
                     break;
-                case 2065:
+                case UIEditorEventCode.guiEnabledChanged:
                     // className travels in stringValue and the enabled flag in boolValue.
                     guiEnabledChanged(dataTag.id, className, (bool)arg);
                     break;
-                case 2008:
+                case UIEditorEventCode.yPosChanged:
                     yPosChanged(dataTag.id, arg.ToString());
                     break;
-                case 2009:
+                case UIEditorEventCode.rotateChangeCallback:
                     float value;
                     // The checkbox sends a fixed angle rather than a free value: true sends 180
                     // degrees and false sends 0.
@@ -43,30 +43,30 @@ namespace DorriTo
 
                     rotateChangeCallback(dataTag.id, value);
                     break;
-                case 2010:
+                case UIEditorEventCode.widthChanged:
                     widthChanged(dataTag.id, arg.ToString());
                     break;
-                case 2011:
+                case UIEditorEventCode.heightChanged:
                     heightChanged(dataTag.id, arg.ToString());
                     break;
-                case 2012:
+                case UIEditorEventCode.offsetXChanged:
                     offsetXChanged(dataTag.id, (float)arg);
                     break;
-                case 2013:
+                case UIEditorEventCode.offsetYChanged:
                     offsetYChanged(dataTag.id, (float)arg);
                     break;
-                case 2014:
+                case UIEditorEventCode.preserveAspectChanged:
                     preserveAspectChanged(dataTag.id, (bool)arg);
                     break;
-                case 2016:
+                case UIEditorEventCode.TransformAnchorChanged:
                     TransformAnchorChanged(dataTag.id, (int)arg);
                     break;
-                case 2017:
+                case UIEditorEventCode.isShowChangeCallback:
                     // The text is parsed leniently, so an unparseable value is sent as false
                     // instead of throwing.
                     isShowChangeCallback(dataTag.id, JsonParseUtil.TryGetBool(arg.ToString(), false));
                     break;
-                case 2018:
+                case UIEditorEventCode.textColorsChanged:
                     {
                         // A Windows Forms Color has 0-255 channels, but the runtime receives 0-1
                         // floats in R, G, B, A order. For example, (255, 128, 0, 255) becomes {1,
@@ -83,111 +83,111 @@ namespace DorriTo
                         textColorsChanged(dataTag.id, values);
                     }
                     break;
-                case 2019:
+                case UIEditorEventCode.textFontSizeChanged:
                     textFontSizeChanged(dataTag.id, arg.ToString());
                     break;
-                case 2020:
+                case UIEditorEventCode.textContentChanged:
                     textContentChanged(dataTag.id, arg.ToString());
                     break;
-                case 2021:
+                case UIEditorEventCode.textShadowChanged:
                     textShadowChanged(dataTag.id, JsonParseUtil.TryGetBool(arg.ToString(), false));
                     break;
-                case 2022:
+                case UIEditorEventCode.textShadowContentChanged:
                     // An unparseable number is sent as 0f.
                     textShadowContentChanged(dataTag.id, JsonParseUtil.FloatTryParse(arg.ToString(), 0f));
                     break;
-                case 2023:
+                case UIEditorEventCode.textAlignChangeCallback:
                     textAlignChangeCallback(dataTag.id, (int)arg);
                     break;
-                case 2024:
+                case UIEditorEventCode.lineSpacingChanged:
                     lineSpacingChanged(dataTag.id, JsonParseUtil.FloatTryParse(arg.ToString(), 0f));
                     break;
-                case 2025:
+                case UIEditorEventCode.imageSourcePathChanged:
                     imageSourcePathChanged(dataTag.id, arg.ToString());
                     break;
-                case 2026:
+                case UIEditorEventCode.imageDefaultSizeCallback:
                     // This message carries no value. The eventId alone tells the runtime what to
                     // do.
                     imageDefaultSizeCallback(dataTag.id);
                     break;
-                case 2028:
+                case UIEditorEventCode.moneyTypeChange:
                     moneyTypeChange(dataTag.id, (int)arg);
                     break;
-                case 2029:
+                case UIEditorEventCode.AddItem:
                     // The text is parsed to an int. Anything unparseable is sent as 0.
                     AddItem(dataTag.id, JsonParseUtil.TryGetInt(arg.ToString(), 0));
                     break;
-                case 2030:
+                case UIEditorEventCode.TypeChange:
                     TypeChange(dataTag.id, (int)arg);
                     break;
-                case 2031:
+                case UIEditorEventCode.GridLayoutGroupTypeChange:
                     GridLayoutGroupTypeChange(dataTag.id, (int)arg);
                     break;
-                case 2072:
+                case UIEditorEventCode.ScrollRectTypeChange:
                     ScrollRectTypeChange(dataTag.id, (int)arg);
                     break;
-                case 2032:
+                case UIEditorEventCode.cellSizeXChange:
                     cellSizeXChange(dataTag.id, (float)arg);
                     break;
-                case 2033:
+                case UIEditorEventCode.cellSizeYChange:
                     cellSizeYChange(dataTag.id, (float)arg);
                     break;
-                case 2034:
+                case UIEditorEventCode.GridConstraintChange:
                     GridConstraintChange(dataTag.id, (int)arg);
                     break;
-                case 2035:
+                case UIEditorEventCode.GridconstraintCountChange:
                     GridconstraintCountChange(dataTag.id, (int)arg);
                     break;
-                case 2036:
+                case UIEditorEventCode.GridstartCornerChange:
                     GridstartCornerChange(dataTag.id, (int)arg);
                     break;
-                case 2037:
+                case UIEditorEventCode.GridSpacingX:
                     GridSpacingX(dataTag.id, (float)arg);
                     break;
-                case 2038:
+                case UIEditorEventCode.GridSpacingY:
                     GridSpacingY(dataTag.id, (float)arg);
                     break;
-                case 2039:
+                case UIEditorEventCode.imageTypeChanged:
                     imageTypeChanged(dataTag.id, (int)arg);
                     break;
-                case 2077:
+                case UIEditorEventCode.FillMethodChanged:
                     FillMethodChanged(dataTag.id, (int)arg);
                     break;
-                case 2078:
+                case UIEditorEventCode.fillOriginChanged:
                     fillOriginChanged(dataTag.id,(int) arg);
                     break;
-                case 2040:
+                case UIEditorEventCode.imageAlphaChanged:
                     imageAlphaChanged(dataTag.id, JsonParseUtil.FloatTryParse(arg.ToString(), 0f));
                     break;
-                case 2041:
+                case UIEditorEventCode.InputFieldContentChanged:
                     InputFieldContentChanged(dataTag.id, arg.ToString());
                     break;
-                case 2042:
+                case UIEditorEventCode.InputFieldlimitChanged:
                     InputFieldlimitChanged(dataTag.id, (int)arg);
                     break;
-                case 2043:
+                case UIEditorEventCode.InputFieldcontentTypeChanged:
                     InputFieldcontentTypeChanged(dataTag.id, (int)arg);
                     break;
-                case 2045:
+                case UIEditorEventCode.ElementY:
                     ElementY(dataTag.id, (float)arg);
                     break;
-                case 2044:
+                case UIEditorEventCode.ElementX:
                     ElementX(dataTag.id, (float)arg);
                     break;
-                case 2046:
+                case UIEditorEventCode.toggleIsOn:
                     toggleIsOn(dataTag.id, (bool)arg);
                     break;
-                case 2047:
+                case UIEditorEventCode.rotateZChangeCallback:
                     rotateZChangeCallback(dataTag.id, (float)arg);
                     break;
-                case 2048:
+                case UIEditorEventCode.useGroupColor:
                     // The flag travels in intValue as 1 for true and 0 for false, not in
                     // boolValue.
                     useGroupColor(dataTag.id, (int)((bool)arg ? 1 : 0));
                     break;
-                case 2049:
+                case UIEditorEventCode.GroupNormalOrSelectColorChanged:
                     {
-                        // Same 0-1 RGBA conversion as case 2018.
+                        // Same 0-1 RGBA conversion as case textColorsChanged.
                         var tempColorG = (System.Drawing.Color)arg;
                         var values = new float[]
                            {
@@ -201,9 +201,9 @@ namespace DorriTo
                         GroupNormalOrSelectColorChanged(dataTag.id, JsonParseUtil.TryGetInt(dataTag.cmd, 0), values);
                     }
                     break;
-                case 2050:
+                case UIEditorEventCode.ToggleNormalOrSelectColorChanged:
                     {
-                        // Same 0-1 RGBA conversion as case 2018.
+                        // Same 0-1 RGBA conversion as case textColorsChanged.
                         var tempColorG = (System.Drawing.Color)arg;
                         var values = new float[]
                            {
@@ -212,54 +212,54 @@ namespace DorriTo
                                tempColorG.B / 255f,
                                tempColorG.A / 255f
                         };
-                        // Like 2049, the int parsed from dataTag.cmd goes in intValue, with 0 if
+                        // Like GroupNormalOrSelectColorChanged, the int parsed from dataTag.cmd goes in intValue, with 0 if
                         // it cannot be parsed.
                         ToggleNormalOrSelectColorChanged(dataTag.id, JsonParseUtil.TryGetInt(dataTag.cmd, 0), values);
                     }
                     break;
-                case 2051:
+                case UIEditorEventCode.bagOpenType:
                     bagOpenType(dataTag.id, (int)arg);
                     break;
-                case 2052:
+                case UIEditorEventCode.FullScreen_CheckedChanged:
                     // dataTag.cmd is parsed to an int, with 0 as the fallback, and is sent
                     // together with the checkbox state.
                     FullScreen_CheckedChanged(dataTag.id, JsonParseUtil.TryGetInt(dataTag.cmd, 0), (bool)arg);
                     break;
-                case 2053:
+                case UIEditorEventCode.useBagSetCheckedChanged:
                     useBagSetCheckedChanged(dataTag.id, (bool)arg);
                     break;
-                case 2055:
+                case UIEditorEventCode.chatTypeColorChanged:
                     // Here dataTag.cmd is sent unparsed as the string part, and arg is the int
                     // part.
                     chatTypeColorChanged(dataTag.id, dataTag.cmd, (int)arg);
                     break;
-                case 2056:
+                case UIEditorEventCode.chatTypeSelectedIndexChanged:
                     chatTypeSelectedIndexChanged(dataTag.id, (int)arg);
                     break;
-                case 2057:
+                case UIEditorEventCode.chatReplaceColorChanged:
                     chatReplaceColorChanged(dataTag.id, arg.ToString());
                     break;
-                case 2058:
+                case UIEditorEventCode.chatTypeImagePathChanged:
                     chatTypeImagePathChanged(dataTag.id, arg.ToString());
                     break;
-                case 2059:
+                case UIEditorEventCode.paddingChange:
                     // arg is parsed to an int, with 0 as the fallback. dataTag.cmd goes along
                     // unparsed as the string part.
                     paddingChange(dataTag.id, JsonParseUtil.TryGetInt(arg.ToString(), 0), dataTag.cmd);
                     break;
-                case 2060:
+                case UIEditorEventCode.animaScaleChanged:
                     animaScaleChanged(dataTag.id, (float)arg);
                     break;
-                case 2062:
+                case UIEditorEventCode.verticalSpacing:
                     verticalSpacing(dataTag.id, (float)arg);
                     break;
-                case 2076:
+                case UIEditorEventCode.childAlignmentChanged:
                     childAlignmentChanged(dataTag.id,(int) arg);
                     break;
-                case 2063:
+                case UIEditorEventCode.buttonDataChanged:
                     buttonDataChanged(dataTag.id, arg.ToString());
                     break;
-                case 2061:
+                case UIEditorEventCode.CommandDataChanged:
                     {
                         // A null arg, an empty array, or an arg that is not a string[] all send an
                         // empty string.
@@ -305,7 +305,7 @@ namespace DorriTo
         public static void selectTreeNodeChanged(int instanceId)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2000;
+            syncResp.eventId = UIEditorEventCode.selectTreeNodeChanged;
             syncResp.intValue = instanceId;
 
             // write is called after the fields are set so the segment holds them.
@@ -316,7 +316,7 @@ namespace DorriTo
         public static void deleteNodeDelegate(int instanceId)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2001;
+            syncResp.eventId = UIEditorEventCode.deleteNodeDelegate;
             syncResp.intValue = instanceId;
 
             syncResp.write(syncResp.currSeg);
@@ -329,7 +329,7 @@ namespace DorriTo
         public static void moveTreeNodeDelegate(int instanceId, int v)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2002;
+            syncResp.eventId = UIEditorEventCode.moveTreeNodeDelegate;
             syncResp.intArrayValue = new int[]
             {
                 instanceId,
@@ -346,7 +346,7 @@ namespace DorriTo
         public static void pasteNode()
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2004;
+            syncResp.eventId = UIEditorEventCode.pasteNode;
 
             syncResp.write(syncResp.currSeg);
             PacketHandler.Send(syncResp.currSeg);
@@ -358,7 +358,7 @@ namespace DorriTo
         public static void copyNode(int instanceId)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2003;
+            syncResp.eventId = UIEditorEventCode.copyNode;
             syncResp.intValue = instanceId;
 
             syncResp.write(syncResp.currSeg);
@@ -368,7 +368,7 @@ namespace DorriTo
         public static void copyRelevanceId(int instanceId)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2006;
+            syncResp.eventId = UIEditorEventCode.copyRelevanceId;
             syncResp.intValue = instanceId;
 
             syncResp.write(syncResp.currSeg);
@@ -381,7 +381,7 @@ namespace DorriTo
         public static void copyName(int instanceId)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2054;
+            syncResp.eventId = UIEditorEventCode.copyName;
             syncResp.intValue = instanceId;
 
             syncResp.write(syncResp.currSeg);
@@ -418,7 +418,7 @@ namespace DorriTo
         {
             // Only CompType is sent, as intValue. The rest of ComponentDefine stays in the editor.
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2067;
+            syncResp.eventId = UIEditorEventCode.CreatNewComponent;
             syncResp.intValue = selectComp.CompType;
 
             syncResp.write(syncResp.currSeg);
@@ -430,7 +430,7 @@ namespace DorriTo
         public static void commandZ()
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2068;
+            syncResp.eventId = UIEditorEventCode.commandZ;
 
             syncResp.write(syncResp.currSeg);
             PacketHandler.Send(syncResp.currSeg);
@@ -441,7 +441,7 @@ namespace DorriTo
         public static void commandY()
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2069;
+            syncResp.eventId = UIEditorEventCode.commandY;
 
             syncResp.write(syncResp.currSeg);
             PacketHandler.Send(syncResp.currSeg);
@@ -629,7 +629,7 @@ namespace DorriTo
         public static void SaveJson(string s)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2070;
+            syncResp.eventId = UIEditorEventCode.SaveJson;
             syncResp.stringValue = s;
             syncResp.write(syncResp.currSeg);
             PacketHandler.Send(syncResp.currSeg);
@@ -852,7 +852,7 @@ namespace DorriTo
         }
 
         /// <summary>
-        /// This sends any float angle as given. Unlike case 2009, the value is not limited to 0 or
+        /// This sends any float angle as given. Unlike case rotateChangeCallback, the value is not limited to 0 or
         /// 180.
         /// </summary>
         public static void rotateZChangeCallback(int eventId, float s)
@@ -1071,7 +1071,7 @@ namespace DorriTo
         public static void DebugLog(string b)
         {
             SyncResp syncResp = new SyncResp();
-            syncResp.eventId = 2071;
+            syncResp.eventId = UIEditorEventCode.DebugLog;
             syncResp.stringValue = b;
 
             syncResp.write(syncResp.currSeg);

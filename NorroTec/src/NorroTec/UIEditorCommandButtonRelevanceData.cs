@@ -10,7 +10,7 @@ namespace NorroTec
         string[] _dataStr;
 
         [DisplayName("命令内容")]
-        [PropertyOrder(1),Browsable(true), ReadOnly(false),DataTag(2061)]
+        [PropertyOrder(1),Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.CommandDataChanged)]
         public string[] dataStr { 
            get{
                 // The array is created lazily, so the getter never returns null to the editor.

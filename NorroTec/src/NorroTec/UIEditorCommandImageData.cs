@@ -11,7 +11,7 @@ namespace NorroTec
 
 
         [DisplayName("命令内容")]
-        [PropertyOrder(1), Description("命令:image 图片key 是否原始尺寸1 image usetable,model_id2,getmodelid 1\nimage usetable,model_id2,1 1"),Browsable(true), ReadOnly(false),DataTag(2061)]
+        [PropertyOrder(1), Description("命令:image 图片key 是否原始尺寸1 image usetable,model_id2,getmodelid 1\nimage usetable,model_id2,1 1"),Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.CommandDataChanged)]
         public string[] dataStr { 
            get{
                 // Never returns null. An empty array means no commands.

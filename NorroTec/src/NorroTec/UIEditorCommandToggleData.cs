@@ -11,7 +11,7 @@ namespace NorroTec
 
 
         [DisplayName("命令内容")]
-        [PropertyOrder(1),Description("命令内容"),Browsable(true), ReadOnly(false),DataTag(2061)]
+        [PropertyOrder(1),Description("命令内容"),Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.CommandDataChanged)]
         public string[] dataStr { 
            // Never returns null, even after a null is set.
            get{

@@ -13,7 +13,7 @@ namespace NorroTec
         private bool _useBagSet;
 
         [DisplayName("使用背包配置")]
-        [PropertyOrder(1), Browsable(true), ReadOnly(false),DefaultValue(true),DataTag(2053)]
+        [PropertyOrder(1), Browsable(true), ReadOnly(false),DefaultValue(true),DataTag(UIEditorEventCode.useBagSetCheckedChanged)]
         public bool useBagSet
         {
             get {
@@ -25,11 +25,11 @@ namespace NorroTec
 
         /// <summary>
         /// ReadOnly text plus StringEditor makes the ellipsis button the only way to act.
-        /// DataTag(2029,"501") identifies that action.
+        /// DataTag(UIEditorEventCode.AddItem,"501") identifies that action.
         /// </summary>
         [TypeConverter(typeof(System.ComponentModel.StringConverter))]
         [DisplayName("添加货币节点")]
-        [PropertyOrder(2), Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor)), Browsable(true), ReadOnly(true), DataTag(2029,"501")]
+        [PropertyOrder(2), Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor)), Browsable(true), ReadOnly(true), DataTag(UIEditorEventCode.AddItem,"501")]
         public string addItem
         {
             // Fixed prompt text; nothing is stored.

@@ -10,7 +10,7 @@ namespace NorroTec
         private MoneyType _moneyType;
 
         [DisplayName("货币类型")]
-        [PropertyOrder(1), Browsable(true), ReadOnly(false),DataTag(2028)]
+        [PropertyOrder(1), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.moneyTypeChange)]
         public MoneyType MoneyType
         {
             get {

@@ -13,7 +13,7 @@ namespace NorroTec
         private BagOpenType _bagOpenType;
 
         [DisplayName("背包同时打开的界面")]
-        [PropertyOrder(1), Browsable(true), ReadOnly(false),DataTag(2051)]
+        [PropertyOrder(1), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.bagOpenType)]
         public BagOpenType bagOpenType
         {
             get {

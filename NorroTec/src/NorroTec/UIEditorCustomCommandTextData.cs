@@ -11,7 +11,7 @@ namespace NorroTec
 
 
         [DisplayName("命令内容")]
-        [PropertyOrder(1),Description("例子:我是<$userName>,行会<$guildName>"),Browsable(true), ReadOnly(false),DataTag(2061)]
+        [PropertyOrder(1),Description("例子:我是<$userName>,行会<$guildName>"),Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.CommandDataChanged)]
         public string[] dataStr { 
            // Never returns null. Placeholders take the form <$name> inside each entry.
            get{

@@ -13,7 +13,7 @@ namespace NorroTec
         string _dataStr;
 
         [DisplayName("命令内容")]
-        [PropertyOrder(1),Description("格式:openSysUi 10 ,openSysUi 1 1\nclosesysui UI_Main_Dark"),Browsable(true), ReadOnly(false),DataTag(2063)]
+        [PropertyOrder(1),Description("格式:openSysUi 10 ,openSysUi 1 1\nclosesysui UI_Main_Dark"),Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.buttonDataChanged)]
         public string dataStr { 
            get{
                return _dataStr; }

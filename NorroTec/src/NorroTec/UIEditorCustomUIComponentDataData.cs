@@ -18,7 +18,7 @@ namespace NorroTec
         string _des;
 
         [DisplayName("数据内容")]
-        [PropertyOrder(1), Description("例子:key=value|key=value"), Browsable(true), ReadOnly(false),DataTag(2061)]
+        [PropertyOrder(1), Description("例子:key=value|key=value"), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.CommandDataChanged)]
         public string[] dataStr
         {
             get
@@ -40,7 +40,7 @@ namespace NorroTec
         /// through.
         /// </summary>
         [DisplayName("图片路径")]
-        [PropertyOrder(2), Description("复制路径输入到命令中"), Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor)), Browsable(true), ReadOnly(true),DataTag(0,"",1,"_imgPath")]
+        [PropertyOrder(2), Description("复制路径输入到命令中"), Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor)), Browsable(true), ReadOnly(true),DataTag(0,"",ControlType.ImagePath,"_imgPath")]
         public string imgPath
         {
             get

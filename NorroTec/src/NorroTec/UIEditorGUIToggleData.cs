@@ -21,7 +21,7 @@ namespace NorroTec
         public bool useColor;
 
         [DisplayName("是否选中")]
-        [PropertyOrder(1), Browsable(true), ReadOnly(false), DefaultValue(false),DataTag(2046)]
+        [PropertyOrder(1), Browsable(true), ReadOnly(false), DefaultValue(false),DataTag(UIEditorEventCode.toggleIsOn)]
         public bool isOn
         {
             get
@@ -38,11 +38,11 @@ namespace NorroTec
         /// The colour rows share id 2050, with cmd "0" for default and "1" for selected.
         /// </summary>
         [DisplayName("默认颜色")]
-        [PropertyOrder(2), Browsable(true), ReadOnly(false),DataTag(2050,"0")]
+        [PropertyOrder(2), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.ToggleNormalOrSelectColorChanged,"0")]
         public System.Drawing.Color defaultColor { get; set; }
 
         [DisplayName("选中颜色")]
-        [PropertyOrder(3), Browsable(true), ReadOnly(false), DataTag(2050, "1")]
+        [PropertyOrder(3), Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.ToggleNormalOrSelectColorChanged, "1")]
         public System.Drawing.Color selectColor { get; set; }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace NorroTec
         private float _cellSizeX;
 
         [DisplayName("item宽")]
-        [PropertyOrder(6), Browsable(true), ReadOnly(false),DataTag(2032)]
+        [PropertyOrder(6), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.cellSizeXChange)]
         public float cellSizeX
         {
             get
@@ -26,7 +26,7 @@ namespace NorroTec
         private float _cellSizeY;
 
         [DisplayName("item高")]
-        [PropertyOrder(7), Browsable(true), ReadOnly(false),DataTag(2033)]
+        [PropertyOrder(7), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.cellSizeYChange)]
         public float cellSizeY
         {
             get {
@@ -38,11 +38,11 @@ namespace NorroTec
         private float _spacingX;
 
         /// <summary>
-        /// spacingX is labelled row spacing and spacingY column spacing; DataTag 2037 and 2038 fix
-        /// which is which.
+        /// spacingX is labelled row spacing and spacingY column spacing; the DataTags GridSpacingX
+        /// and GridSpacingY fix which is which.
         /// </summary>
         [DisplayName("Grid行间距")]
-        [PropertyOrder(8), Browsable(true), ReadOnly(false),DataTag(2037)]
+        [PropertyOrder(8), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridSpacingX)]
         public float spacingX
         {
             get {
@@ -54,7 +54,7 @@ namespace NorroTec
         private float _spacingY;
 
         [DisplayName("Grid列间距")]
-        [PropertyOrder(9), Browsable(true), ReadOnly(false),DataTag(2038)]
+        [PropertyOrder(9), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridSpacingY)]
         public float spacingY
         {
             get {
@@ -68,7 +68,7 @@ namespace NorroTec
         private CornerType _cornerType;
 
         [DisplayName("Grid初始位置")]
-        [PropertyOrder(10), Browsable(true), ReadOnly(false),DataTag(2036)]
+        [PropertyOrder(10), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridstartCornerChange)]
         public CornerType cornerType
         {
             get {
@@ -86,7 +86,7 @@ namespace NorroTec
         private FormAxis _formAxis;
 
         [DisplayName("Grid排列方向")]
-        [PropertyOrder(11), Description("Grid排列方向:横向 纵向"), Browsable(true), ReadOnly(false),DataTag(2031)]
+        [PropertyOrder(11), Description("Grid排列方向:横向 纵向"), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridLayoutGroupTypeChange)]
         public FormAxis formAxis
         {
             get {
@@ -99,7 +99,7 @@ namespace NorroTec
         private TextAlign _childAlignment;
 
         [DisplayName("对齐方式")]
-        [PropertyOrder(12), Browsable(true), ReadOnly(false), DataTag(2076)]
+        [PropertyOrder(12), Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.childAlignmentChanged)]
         public TextAlign childAlignment
         {
             get
@@ -114,7 +114,7 @@ namespace NorroTec
         private FormConstraint _formConstraint;
 
         [DisplayName("Grid行列")]
-        [PropertyOrder(13), Browsable(true), ReadOnly(false),DataTag(2034)]
+        [PropertyOrder(13), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridConstraintChange)]
         public FormConstraint formConstraint
         {
             get {
@@ -130,7 +130,7 @@ namespace NorroTec
         private int _constraintCount;
 
         [DisplayName("Grid行列数")]
-        [PropertyOrder(14), Browsable(true), ReadOnly(false),DataTag(2035)]
+        [PropertyOrder(14), Browsable(true), ReadOnly(false),DataTag(UIEditorEventCode.GridconstraintCountChange)]
         public int constraintCount
         {
             get {

@@ -15,7 +15,7 @@ namespace NorroTec
         private float _spacing;
 
         [DisplayName("间隔")]
-        [PropertyOrder(6), Browsable(true), ReadOnly(false), DataTag(2062)]
+        [PropertyOrder(6), Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.verticalSpacing)]
         public float spacing
         {
             get {

@@ -113,7 +113,7 @@ namespace NorroTec
 
         [DisplayName("图片路径"), PropertyOrder(9)]
         [Editor(typeof(StringEditor), typeof(UITypeEditor))]
-        [Browsable(true), ReadOnly(true), DataTag(UIXmlPropertyTags.IMG_PATH, "", 1, "_imgPath")]
+        [Browsable(true), ReadOnly(true), DataTag(UIXmlPropertyTags.IMG_PATH, "", ControlType.ImagePath, "_imgPath")]
         public String imgPath
         {
             get

@@ -14,7 +14,7 @@ namespace NorroTec
 
         [DisplayName("输入框文本"), PropertyOrder(1)]
         [Description("输入框文本内容")]
-        [Browsable(true), ReadOnly(false), DataTag(2041, "")]
+        [Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.InputFieldContentChanged, "")]
         public string text
         {
             set { _text = value; }

@@ -46,7 +46,7 @@ namespace NorroTec
 
         [DisplayName("文本内容"), PropertyOrder(7)]
         [Editor(typeof(StringEditor), typeof(UITypeEditor))]
-        [Browsable(true), ReadOnly(false), DataTag(UIXmlPropertyTags.TEXT, "", 2, "showText")]
+        [Browsable(true), ReadOnly(false), DataTag(UIXmlPropertyTags.TEXT, "", ControlType.StringText, "showText")]
         public String text
         {
             // The literal string "null" is a placeholder meaning use showText. A true null _text

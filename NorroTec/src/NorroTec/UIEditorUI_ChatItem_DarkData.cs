@@ -32,7 +32,7 @@ namespace NorroTec
         /// Expected range is 0-255, which the setter does not enforce.
         /// </summary>
         [DisplayName("标题颜色"), PropertyOrder(2), Description("0-255")]
-        [Browsable(true), ReadOnly(false), DataTag(2055, "TittleColor")]
+        [Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.chatTypeColorChanged, "TittleColor")]
         public int titleColor
         {
             set { this._titleColor = value; }
@@ -40,7 +40,7 @@ namespace NorroTec
         }
 
         [DisplayName("发送者名字"), PropertyOrder(3), Description("0-255")]
-        [Browsable(true), ReadOnly(false), DataTag(2055, "nameColor")]
+        [Browsable(true), ReadOnly(false), DataTag(UIEditorEventCode.chatTypeColorChanged, "nameColor")]
         public int nameColor
         {
             set { this._nameColor = value; }
@@ -49,7 +49,7 @@ namespace NorroTec
 
         [DisplayName("图片路径"), PropertyOrder(4)]
         [Editor(typeof(StringEditor), typeof(UITypeEditor))]
-        [Browsable(true), ReadOnly(true), DataTag(2058, "", 1, "_imgPath")]
+        [Browsable(true), ReadOnly(true), DataTag(UIEditorEventCode.chatTypeImagePathChanged, "", ControlType.ImagePath, "_imgPath")]
         public String imgPath
         {
             get { return _imgPath; }
