@@ -681,7 +681,6 @@ namespace DorriTo
             {
                 return;
             }
-            var item = e.Item.ListView.Items[e.ItemIndex];
             // Item indexes match listViewFiles, as filled in selected().
             selectFilePath = listViewFiles[e.ItemIndex];
             if (selectFilePath.ToLower().EndsWith(".jpg") || selectFilePath.ToLower().EndsWith(".png"))

@@ -183,7 +183,7 @@ namespace DorriTo
                 case UIEditorEventCode.useGroupColor:
                     // The flag travels in intValue as 1 for true and 0 for false, not in
                     // boolValue.
-                    useGroupColor(dataTag.id, (int)((bool)arg ? 1 : 0));
+                    useGroupColor(dataTag.id, (bool)arg ? 1 : 0);
                     break;
                 case UIEditorEventCode.GroupNormalOrSelectColorChanged:
                     {

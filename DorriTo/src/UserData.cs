@@ -155,8 +155,7 @@ namespace DorriTo
 				return new string[0];
 			}
 			
-			string[] arrs = getVal(key).Split('|');
-			return arrs;
+			return getVal(key).Split('|');
 		}
 		
 		public static void SetStringArray(string key,string[] value)

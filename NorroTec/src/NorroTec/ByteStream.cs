@@ -379,7 +379,7 @@ namespace NorroTec {
         public bool readbool() {
             checkReadable(1);
             // Any nonzero byte reads as true.
-            return (buf[readerIndex++] == 0 ? 0 : 1) != 0;
+            return buf[readerIndex++] != 0;
         }
 
         public bool isReadable() {
@@ -388,8 +388,7 @@ namespace NorroTec {
 
         public byte readByte() {
             checkReadable(1);
-            var ch = buf[readerIndex++];
-            return ch;
+            return buf[readerIndex++];
         }
 
         public char readChar() {
@@ -406,7 +405,7 @@ namespace NorroTec {
         public short readShort() {
             checkReadable(2);
             // Sign-extends through the short cast, so 0xFFFF reads as -1.
-            return (short) (((buf[readerIndex++] & 0xFF) << 8) + ((buf[readerIndex++] & 0xFF) + 0));
+            return (short) (((buf[readerIndex++] & 0xFF) << 8) + (buf[readerIndex++] & 0xFF));
         }
 
 		public short[] readShorts() {
@@ -426,13 +425,13 @@ namespace NorroTec {
 		
         public int readUnsignedShort() {
             checkReadable(2);
-            return ((buf[readerIndex++] & 0xFF) << 8) + ((buf[readerIndex++] & 0xFF) + 0);
+            return ((buf[readerIndex++] & 0xFF) << 8) + (buf[readerIndex++] & 0xFF);
         }
 
         public int readInt() {
             checkReadable(4);
             return ((buf[readerIndex++] & 0xFF) << 24) + ((buf[readerIndex++] & 0xFF) << 16)
-                   + ((buf[readerIndex++] & 0xFF) << 8) + ((buf[readerIndex++] & 0xFF) + 0);
+                   + ((buf[readerIndex++] & 0xFF) << 8) + (buf[readerIndex++] & 0xFF);
         }
 
 		public int[] readInts(){
@@ -518,8 +517,7 @@ namespace NorroTec {
             for (var i = tempbuf.Length - 1; i >= 0; i--) {
                 tempbuf[i] = readByte();
             }
-            var v = BitConverter.ToSingle(tempbuf, 0);
-            return v;
+            return BitConverter.ToSingle(tempbuf, 0);
         }
 
         public string readKey() {

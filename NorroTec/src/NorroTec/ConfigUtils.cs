@@ -79,12 +79,7 @@ namespace NorroTec
         public static ComponentDefine FindcompPrefabByName(string prefabName)
         {
             // prefabName must be non-null because Equals is called on it.
-            ComponentDefine comp = compDefinesList.Find(x => prefabName.Equals(x.compPrefab));
-            if (comp != null)
-            {
-                return comp;
-            }
-            return null;
+            return compDefinesList.Find(x => prefabName.Equals(x.compPrefab));
         }
 
         /// <summary>

@@ -212,7 +212,7 @@ namespace NorroTec {
                     var zipbuf = new byte[data.readInt()];
                     data.read(zipbuf);
                     return Encoding.UTF8.GetString(Decompress(zipbuf));
-                } else if ((int) (utflen & 32768) == 0) {
+                } else if ((utflen & 32768) == 0) {
                     var buf = new byte[utflen];
                     data.read(buf);
                     return Encoding.UTF8.GetString(buf);
@@ -239,7 +239,6 @@ namespace NorroTec {
         public static byte[] Compress(byte[] data) {
             MemoryStream outputstream = null;
             ZipOutputStream zipoutputstream = null;
-            byte[] zipdata = null;
             try {
                 outputstream = new MemoryStream();
                 zipoutputstream = new ZipOutputStream(outputstream);
@@ -249,8 +248,7 @@ namespace NorroTec {
                 zipoutputstream.Write(data, 0, data.Length);
                 zipoutputstream.Finish();
                 zipoutputstream.Close();
-                zipdata = outputstream.ToArray();
-                return zipdata;
+                return outputstream.ToArray();
             } catch (Exception e) {
                 throw e;
             }
