@@ -212,8 +212,8 @@ namespace DorriTo
                                tempColorG.B / 255f,
                                tempColorG.A / 255f
                         };
-                        // Like GroupNormalOrSelectColorChanged, the int parsed from dataTag.cmd goes in intValue, with 0 if
-                        // it cannot be parsed.
+                        // Like GroupNormalOrSelectColorChanged, the int parsed from dataTag.cmd
+                        // goes in intValue, with 0 if it cannot be parsed.
                         ToggleNormalOrSelectColorChanged(dataTag.id, JsonParseUtil.TryGetInt(dataTag.cmd, 0), values);
                     }
                     break;
@@ -852,8 +852,8 @@ namespace DorriTo
         }
 
         /// <summary>
-        /// This sends any float angle as given. Unlike case rotateChangeCallback, the value is not limited to 0 or
-        /// 180.
+        /// This sends any float angle as given. Unlike case rotateChangeCallback, the value is not
+        /// limited to 0 or 180.
         /// </summary>
         public static void rotateZChangeCallback(int eventId, float s)
         {
